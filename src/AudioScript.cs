@@ -22,6 +22,7 @@ public class AudioScript : MonoBehaviour {
 	public AudioClip HorseDeathClip;
 	public AudioClip ZebraDeathClip;
 	public AudioClip ElephantClip;
+	public AudioClip crashClip;
 
 	AudioSource HowlingSource;
 	AudioSource DeerDeathSource;
@@ -75,6 +76,7 @@ public class AudioScript : MonoBehaviour {
 		smallAttackSource = getAudioSource (smallAttackClip, false, false, 1f);
 		runSource = getAudioSource (runClip, false, false, 0.1f);
 		waterSplashSource = getAudioSource (waterSplashClip, false, false, 1f);
+		crashSource = getAudioSource (crashClip, false, false, 1f);
 		HowlingSource = getAudioSource (HowlingClip, false, false, 1f);
 		ElephantSource = getAudioSource (ElephantClip, false, false, 1f);
 		DeerDeathSource = getAudioSource (DeerDeathClip, false, false, 1f);

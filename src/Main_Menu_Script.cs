@@ -92,7 +92,7 @@ public class Main_Menu_Script : MonoBehaviour , TorlaRa.IinAppPurchaseEvents {
 		HideRateDialog ();
 	}
 
-	void ShowRateDialog()
+	public void ShowRateDialog()
 	{
 		SelteMex.TenlogixAds.logScreen ("Display rate dialoug");
 		HideAll ();
@@ -174,7 +174,7 @@ public class Main_Menu_Script : MonoBehaviour , TorlaRa.IinAppPurchaseEvents {
 	{
 		SelteMex.TenlogixAds.onApplicationQuit();
 	}
-	void onApplicationPause( bool  isPaused )
+	void OnApplicationPause( bool  isPaused )
 	{
 		SelteMex.TenlogixAds.onApplicationPause(isPaused);
 	}

@@ -121,9 +121,7 @@ public class PlayerJoyStick : MonoBehaviour {
 			
 			if(isJoyStickTouched && Input.touchCount > 0)
 			{
-				// Tests touch 0 rather than touchToWatch, so a second finger on the right can
-				// release the joystick.
-				if(Input.GetTouch(0).position.x< ( Screen.width/4))
+				if(Input.GetTouch(touchToWatch).position.x< ( Screen.width/4))
 				{
 				joyTrans.position = moveJoyStick();
 				moveHorseWithRotation();

@@ -86,10 +86,9 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	bool once_ani;
 	void Update()
 	{
-			// GetKey fires every held frame, so a held key restarts the jump or attack each frame.
-			if(Input.GetKey(KeyCode.Space))
+			if(Input.GetKeyDown(KeyCode.Space))
 			isJumping_call_anim();
-			if(Input.GetKey(KeyCode.D))
+			if(Input.GetKeyDown(KeyCode.D))
 			isAttacking_call_anim();
 	
 		if(once){
@@ -100,9 +99,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			once_ani = false;
 			StartCoroutine(call_attack_animation());
 		}
-		// && binds tighter than ||, so the jump and attack checks apply only on iPhone, not on
-		// Android.
-		if( Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer && !isJumping && !isAttacking)
+		if( (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) && !isJumping && !isAttacking)
 		{
 			// The hold is rebuilt from the current touches every frame.
 			isJoyStickTouched=false;
