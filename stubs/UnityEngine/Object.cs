@@ -77,8 +77,8 @@ namespace UnityEngine {
 		Component Add (Component component) {
 			component.gameObject = this;
 			components.Add (component);
-			if (!Engine.building && activeInHierarchy) {
-				Engine.Call (component, "Awake");
+			if (!Engine.building) {
+				Engine.Awaken (this);
 			}
 			return component;
 		}
