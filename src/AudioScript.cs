@@ -137,7 +137,8 @@ public class AudioScript : MonoBehaviour {
 			}else if(animation == 13 && !ElephantSource.isPlaying){
 				ElephantSource.Play();
 			}
-		} else if (animation == -2 ) {			
+		}
+		if (animation == -2 ) {			
 			bgMusicAudioSource.Stop();
 		}
 	}

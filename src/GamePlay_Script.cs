@@ -82,7 +82,7 @@ public class GamePlay_Script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && !level_complete_or_fail_event) {
 			pause_game_play ();
 		}
 
@@ -301,9 +301,9 @@ public class GamePlay_Script : MonoBehaviour {
 		{
 			level_complete_or_fail_event = true;
 			SelteMex.TenlogixAds.logScreen ("User Completed : "+Application.loadedLevelName);
-			// Progress grows by one from the stored value, default 1, on every completion, even
-			// when an earlier level is replayed; so replaying Level01 with unlockLevel at 5 gives
-			// 6.
+			// Progress grows by one from the stored value, default 1, only when the last unlocked
+			// level is completed; replaying an earlier level keeps it.
+			if (int.Parse (Application.loadedLevelName.Substring (5)) >= PlayerPrefs.GetInt ("unlockLevel",1))
 			PlayerPrefs.SetInt ("unlockLevel",(PlayerPrefs.GetInt ("unlockLevel",1)+1));
 			GP_sound.SetActive (false);
 			Handheld.Vibrate ();

@@ -92,8 +92,13 @@ public class LevelTests : GameTest {
 		Assert.False (Shown ("LevelFailDialog"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("unlockLevel"));
 		Assert.Equal (1, Count ("interstitial"));
+		Do ("key Escape");
+		Assert.False (Shown ("PauseDialog"));
 		Do ("click Next", "wait 0.1");
 		Assert.Equal ("Level02", Application.loadedLevelName);
+		Play ("Level01");
+		Do ("enter SimpleParking PoliceBus", "wait 3.1");
+		Assert.Equal (2, PlayerPrefs.GetInt ("unlockLevel"));
 	}
 
 	[Fact]

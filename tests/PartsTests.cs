@@ -24,7 +24,8 @@ public class PartsTests : GameTest {
 		Assert.True (source ("buttonClick").isPlaying);
 		Assert.False (source ("tigerAttackClip").isPlaying);
 		audio.playMusic (-2);
-		Assert.True (source ("bgMusic").isPlaying);
+		Assert.False (source ("bgMusic").isPlaying);
+		audio.playMusic (-1);
 		StaticVariables.soundsEnabled = false;
 		audio.playMusic (-2);
 		audio.playMusic (3);
