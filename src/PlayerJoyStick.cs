@@ -111,7 +111,7 @@ public class PlayerJoyStick : MonoBehaviour {
 						}
 					}
 				}			
-			}else if(Input.touchCount==0 && isJoyStickTouched ){
+			}else if(Input.touchCount<=touchToWatch && isJoyStickTouched ){
 				isJoyStickTouched=false;
 				StaticVariables.isTouchPressed = false;
 				joyTrans.position=joystickOrigionalpos;

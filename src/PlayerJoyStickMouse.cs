@@ -220,8 +220,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	
 	public void runWalkAnim(int animIndexX)
 	{
-		// Indexes AnimationClipsWalk with animIndex, so a later return plays a walk clip.
-		previous_State_ani = AnimationClipsWalk[animIndex];
+		previous_State_ani = AnimationClipsWalk[animIndexX];
 		if(!isJumping && !isAttacking){
 		player.animation.Play(AnimationClipsWalk[animIndexX]);
 		}
