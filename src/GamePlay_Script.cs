@@ -46,7 +46,7 @@ public class GamePlay_Script : MonoBehaviour {
 		random_loading_number = UnityEngine.Random.Range (1 , 3);
 		length_loading_game_object = loading_screen.transform.childCount;
 		Time.timeScale = 1;
-        GP_sound = GameObject.Find("GP").gameObject;
+        GP_sound = GameObject.Find("GP");
 		// Level04 and Level07 skip the loading sequence, so the objective dialog is never opened
 		// here for them and the gameplay buttons are not hidden by this script at start.
 		if(Application.loadedLevelName != "Level04" && Application.loadedLevelName != "Level07")
@@ -180,7 +180,7 @@ public class GamePlay_Script : MonoBehaviour {
 	public void Ok_dailoug_pressed()
 	{
 		objective_dailoug.SetActive (false);
-		StartCoroutine (disable_game_play_buttons_on_start(0.2f));
+		StartCoroutine (show_game_play_buttons_after(0.2f));
 	}
 
 
@@ -188,10 +188,10 @@ public class GamePlay_Script : MonoBehaviour {
 	/// Buttons reappear 0.2 s after the dialog closes, which keeps the tap that closed it from
 	/// landing on a gameplay button.
 	/// </summary>
-	IEnumerator disable_game_play_buttons_on_start(float disable_time)
+	IEnumerator show_game_play_buttons_after(float delay)
 	{
 
-		yield return new WaitForSeconds(disable_time);
+		yield return new WaitForSeconds(delay);
 		show_all_game_play_buttons ();
 
 	}
