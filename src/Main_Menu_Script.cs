@@ -82,7 +82,7 @@ public class Main_Menu_Script : MonoBehaviour , TorlaRa.IinAppPurchaseEvents {
 		SelteMex.TenlogixAds.logScreen ("User pressed feedback button generating feedback email");
 		AndroidJavaClass ajc = new AndroidJavaClass ("com.oas.emailcompose.EmailActivity");
 		AndroidJavaObject Obj = ajc.CallStatic<AndroidJavaObject> ("instance");
-		Obj.Call ("sendEmail",AdNetworkID_Android.EMAIL_SUBJECT,"com.example.airstuntsflyingsimulator",AdNetworkID_Android.EMAIL_VERSION,"support@studio.example");	
+		Obj.Call ("sendEmail",AdNetworkID_Android.EMAIL_SUBJECT,AdNetworkID_Android.PACKAGE_NAME,AdNetworkID_Android.EMAIL_VERSION,"support@studio.example");	
 		HideRateDialog();
 	}
 
