@@ -36,8 +36,8 @@ public class PoliceBusParking : MonoBehaviour {
 			maincamera.enabled =false;
 			// Copies position and rotation of the pos marker, so the bus always ends in the same
 			// pose.
-			other.transform.root.gameObject.transform.position = new Vector3(pos.transform.position.x,pos.transform.position.y,pos.transform.position.z); 
-			other.transform.root.gameObject.transform.eulerAngles = new Vector3(pos.transform.eulerAngles.x,pos.transform.eulerAngles.y,pos.transform.eulerAngles.z); 
+			other.transform.root.position = pos.transform.position; 
+			other.transform.root.eulerAngles = pos.transform.eulerAngles; 
 			personerscam.enabled = true;
 			
 			PoliceCars.SetActive(true);

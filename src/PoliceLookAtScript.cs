@@ -16,8 +16,8 @@ public class PoliceLookAtScript : MonoBehaviour {
 	
 	public GameObject Taxi; 
 	
-	SWS.splineMove sm;
-	SWS.splineMove sm1;
+	SWS.splineMove policeSpline;
+	SWS.splineMove taxiSpline;
 	
 	Animator anim;
 	public bool Trigger;
@@ -27,9 +27,9 @@ public class PoliceLookAtScript : MonoBehaviour {
 	void Start () {
 		
 		anim = police.GetComponent<Animator> ();
-		sm = police.GetComponent<SWS.splineMove> ();
+		policeSpline = police.GetComponent<SWS.splineMove> ();
 		 
-		sm1 = Taxi.GetComponent<SWS.splineMove> ();
+		taxiSpline = Taxi.GetComponent<SWS.splineMove> ();
 	}
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class PoliceLookAtScript : MonoBehaviour {
 			police.transform.LookAt(theif.transform);
 			
 			anim.enabled= true;
-			sm.enabled = true;
+			policeSpline.enabled = true;
 			
 			StartCoroutine(Shift_to_gamePlay());
 			
@@ -73,6 +73,6 @@ public class PoliceLookAtScript : MonoBehaviour {
 		
 		Gameplay_buttons.SetActive(true);
 		
-		sm1.enabled = true;
+		taxiSpline.enabled = true;
 	}
 }
