@@ -28,9 +28,9 @@ public class PlayerJoyStick : MonoBehaviour {
 	/// Only sets a flag, so the jump coroutine starts on the next Update, at most once per call.
 	/// </summary>
 	public void isJumping_call_anim(){
-		once = true;
+		jumpRequested = true;
 	}
-	bool once;
+	bool jumpRequested;
 	IEnumerator call_jump_animation(){
 		isJumping = true;
 
@@ -72,9 +72,9 @@ public class PlayerJoyStick : MonoBehaviour {
 	}
 	
 	public void isAttacking_call_anim(){
-		once_ani = true;
+		attackRequested = true;
 	}
-	bool once_ani;
+	bool attackRequested;
 	void Start(){
 		joyTrans = transform;
 		joystickOrigionalpos = transform.position;		
@@ -87,12 +87,12 @@ public class PlayerJoyStick : MonoBehaviour {
 	}
 	
 	void Update(){
-		if(once){
-			once = false;
+		if(jumpRequested){
+			jumpRequested = false;
 			StartCoroutine(call_jump_animation());
 		}
-		if(once_ani){
-			once_ani = false;
+		if(attackRequested){
+			attackRequested = false;
 			StartCoroutine(call_attack_animation());
 		}
 		// While paused, touches are ignored and the joystick keeps its last position.
@@ -145,11 +145,11 @@ public class PlayerJoyStick : MonoBehaviour {
 			float posY = Input.GetTouch(touchToWatch).position.y/Screen.height;
 			// Offset kept within maxJoyDelta of the rest position; for example a drag 0.1 to the
 			// right with 0.05 max ends 0.05 right.
-			Vector3 touchPosition =  Vector3.ClampMagnitude(new Vector3(posX-joystickOrigionalpos.x,posY-joystickOrigionalpos.y, 0), maxJoyDelta)+ joystickOrigionalpos;// clamp the movement to the maximum horizontal movement
+			Vector3 knobPosition =  Vector3.ClampMagnitude(new Vector3(posX-joystickOrigionalpos.x,posY-joystickOrigionalpos.y, 0), maxJoyDelta)+ joystickOrigionalpos;// clamp the movement to the maximum horizontal movement
 			
 			// calculate the movement of the joystick this update
-			joyDelta = new Vector3(-1f*(touchPosition.y-joystickOrigionalpos.y), 0, touchPosition.x-joystickOrigionalpos.x);
-			distanceSpeed = Vector3.Distance(touchPosition,joystickOrigionalpos);
+			joyDelta = new Vector3(-1f*(knobPosition.y-joystickOrigionalpos.y), 0, knobPosition.x-joystickOrigionalpos.x);
+			distanceSpeed = Vector3.Distance(knobPosition,joystickOrigionalpos);
 			// The knob below 0.11 on screen counts as backward, which always uses the slow-walk
 			// clip.
 			if(joyTrans.position.y<0.11)
@@ -176,7 +176,7 @@ public class PlayerJoyStick : MonoBehaviour {
 				speed = 3f;
 				runWalkAnim(1);
 			}
-			return touchPosition;
+			return knobPosition;
 	}
 	public void runIdleAnim()
 	{
@@ -196,11 +196,11 @@ public class PlayerJoyStick : MonoBehaviour {
 		
 	}
 	
-	public void runWalkAnim(int animIndexX)
+	public void runWalkAnim(int walkIndex)
 	{
 		previous_State_ani = AnimationClipsIdle[animIndex];
 		if(!isJumping && !isAttacking){
-			player.animation.Play(AnimationClipsWalk[animIndexX]);
+			player.animation.Play(AnimationClipsWalk[walkIndex]);
 		}
 	}
 	public void moveHorseWithRotation()

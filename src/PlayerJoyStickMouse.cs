@@ -43,9 +43,9 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	}
 	private bool isJumping;
 	public void isJumping_call_anim(){
-		once = true;
+		jumpRequested = true;
 	}
-	bool once;
+	bool jumpRequested;
 	IEnumerator call_jump_animation(){
 		isJumping = true;
 		
@@ -81,9 +81,9 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	}
 	
 	public void isAttacking_call_anim(){
-		once_ani = true;
+		attackRequested = true;
 	}
-	bool once_ani;
+	bool attackRequested;
 	void Update()
 	{
 			if(Input.GetKeyDown(KeyCode.Space))
@@ -91,12 +91,12 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			if(Input.GetKeyDown(KeyCode.D))
 			isAttacking_call_anim();
 	
-		if(once){
-			once = false;
+		if(jumpRequested){
+			jumpRequested = false;
 			StartCoroutine(call_jump_animation());
 		}
-		if(once_ani){
-			once_ani = false;
+		if(attackRequested){
+			attackRequested = false;
 			StartCoroutine(call_attack_animation());
 		}
 		if( (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) && !isJumping && !isAttacking)
@@ -166,15 +166,15 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			{
 				// On phones the stored touch point replaces the mouse position.
 				posX = TouchPosition.x/Screen.width;
-				posY = TouchPosition.y/Screen.height;;
+				posY = TouchPosition.y/Screen.height;
 				
 			}
 			
-			Vector3 touchPosition =  Vector3.ClampMagnitude(new Vector3(posX-joystickOrigionalpos.x,posY-joystickOrigionalpos.y, 0), maxJoyDelta)+ joystickOrigionalpos;// clamp the movement to the maximum horizontal movement
+			Vector3 knobPosition =  Vector3.ClampMagnitude(new Vector3(posX-joystickOrigionalpos.x,posY-joystickOrigionalpos.y, 0), maxJoyDelta)+ joystickOrigionalpos;// clamp the movement to the maximum horizontal movement
 			
 			// calculate the movement of the joystick this update
-			joyDelta = new Vector3(-1f*(touchPosition.y-joystickOrigionalpos.y), 0, touchPosition.x-joystickOrigionalpos.x);
-			distanceSpeed = Vector3.Distance(touchPosition,joystickOrigionalpos);
+			joyDelta = new Vector3(-1f*(knobPosition.y-joystickOrigionalpos.y), 0, knobPosition.x-joystickOrigionalpos.x);
+			distanceSpeed = Vector3.Distance(knobPosition,joystickOrigionalpos);
 			
 			if(joyTrans.position.y<0.11)
 			{
@@ -202,7 +202,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 				speed = 3f;
 				runWalkAnim(1);
 			}
-			return touchPosition;
+			return knobPosition;
 	}
 	public void runIdleAnim()
 	{	previous_State_ani = AnimationClipsIdle[animIndex];
@@ -218,11 +218,11 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		}
 	}
 	
-	public void runWalkAnim(int animIndexX)
+	public void runWalkAnim(int walkIndex)
 	{
-		previous_State_ani = AnimationClipsWalk[animIndexX];
+		previous_State_ani = AnimationClipsWalk[walkIndex];
 		if(!isJumping && !isAttacking){
-		player.animation.Play(AnimationClipsWalk[animIndexX]);
+		player.animation.Play(AnimationClipsWalk[walkIndex]);
 		}
 	}
 	
