@@ -90,55 +90,55 @@ public class AudioScript : MonoBehaviour {
 	/// are skipped while already playing, so repeated calls don't restart them. Eating (2) and
 	/// music (-1) restart on every call. Unknown codes do nothing.
 	/// </summary>
-	public void playMusic(int animation ){
+	public void playMusic(int soundCode ){
 		
 		if (StaticVariables.soundsEnabled) {
-			if(animation == 0 && !tigerAttackSource.isPlaying)	{
+			if(soundCode == 0 && !tigerAttackSource.isPlaying)	{
 				tigerAttackSource.Play();           
-			}else if(animation == 1 && !CrocodileAttackSource.isPlaying) {
+			}else if(soundCode == 1 && !CrocodileAttackSource.isPlaying) {
 				CrocodileAttackSource.Play();
-			}else if(animation == 3 && !LevelCompleteSource.isPlaying) {
+			}else if(soundCode == 3 && !LevelCompleteSource.isPlaying) {
 				LevelCompleteSource.Play();
-			}else if(animation == 4 && !LevelFailSource.isPlaying) {
+			}else if(soundCode == 4 && !LevelFailSource.isPlaying) {
 				LevelFailSource.Play(); 
-			}else if(animation == 2 ){
+			}else if(soundCode == 2 ){
 				eatingSource.Play(); 
 			}			
-			else if(animation == -1 ){
+			else if(soundCode == -1 ){
 				bgMusicAudioSource.Play(); 
 			}
-			else if(animation == 5 ) {
+			else if(soundCode == 5 ) {
 				if(!tigerDeathSource.isPlaying) {
 				tigerDeathSource.Play();
                 }
 			}
-			else if(animation == 6 ){
+			else if(soundCode == 6 ){
 				if(!smallAttackSource.isPlaying){
 				smallAttackSource.Play();
                 }
 			}
-			else if(animation == 7 ){
+			else if(soundCode == 7 ){
 				if(!runSource.isPlaying){
 				runSource.Play();
                 }
 			}
-			else if(animation == 8  && !waterSplashSource.isPlaying ){
+			else if(soundCode == 8  && !waterSplashSource.isPlaying ){
 				waterSplashSource.Play();
-			} else if(animation == 9 && !crashSource.isPlaying){
+			} else if(soundCode == 9 && !crashSource.isPlaying){
 				crashSource.Play();
-			}else if(animation == 11 && !HowlingSource.isPlaying){
+			}else if(soundCode == 11 && !HowlingSource.isPlaying){
 				HowlingSource.Play();
-			}else if(animation == 12 && !DeerDeathSource.isPlaying){
+			}else if(soundCode == 12 && !DeerDeathSource.isPlaying){
 				DeerDeathSource.Play();
-			}else if(animation == 14 && !HorseDeathSource.isPlaying){
+			}else if(soundCode == 14 && !HorseDeathSource.isPlaying){
 				HorseDeathSource.Play();
-			}else if(animation == 15 && !ZebraDeathSource.isPlaying){
+			}else if(soundCode == 15 && !ZebraDeathSource.isPlaying){
 				ZebraDeathSource.Play();
-			}else if(animation == 13 && !ElephantSource.isPlaying){
+			}else if(soundCode == 13 && !ElephantSource.isPlaying){
 				ElephantSource.Play();
 			}
 		}
-		if (animation == -2 ) {			
+		if (soundCode == -2 ) {			
 			bgMusicAudioSource.Stop();
 		}
 	}
