@@ -59,7 +59,6 @@ public class StaticVariables {
 			NoofAnimalsDied = 0;
 			mHealth = 100;
 			TigerAttack = false;
-			NoofAnimalsDied = 0;
 			game_Pause = false;
 		}
 	public static bool isAttackAppear;

@@ -51,11 +51,8 @@ public class Utils
 	public static void makeMultiresObject (Transform obj)
 	{
 		float objXScale = obj.localScale.x;
-		float objYScale = obj.localScale.y;
-		// Scales x against a 960x640 layout aspect; equal on a 3:2 screen. localScaleY is computed
-		// but never applied.
+		// Scales x against a 960x640 layout aspect; equal on a 3:2 screen.
 		float localScaleX = (objXScale *(640.0f/960.0f))*Screen.width/Screen.height;
-		float localScaleY = (objYScale *(960.0f/640.0f))*Screen.width/Screen.height;
 		obj.localScale = new Vector3(localScaleX,obj.localScale.y,obj.localScale.z);
 		
 		float posX = (obj.localPosition.x *(640.0f/960.0f))*Screen.width/Screen.height;
@@ -76,8 +73,7 @@ public class Utils
 	
 	public static float getMultiObjPosX(float x)
 	{
-		float posx = (x * (640.0f/960.0f))* Screen.width/Screen.height;
-		return posx;
+		return (x * (640.0f/960.0f))* Screen.width/Screen.height;
 	}
 	
 	/// <summary>
