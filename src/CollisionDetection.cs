@@ -11,7 +11,7 @@ public class CollisionDetection : MonoBehaviour
 
 	public GameObject GamecomAnimObject;
 	
-	bool ishit;
+	bool canCountHit;
 	public GameObject GP_button;
 	
 	public Camera animcamera;
@@ -31,24 +31,24 @@ public class CollisionDetection : MonoBehaviour
 	{
 		if(other.transform.root.tag == "Car")
 		{
-			// ishit allows at most one increment per 2 s window. At 30 per hit in Level04, six
+			// canCountHit allows at most one increment per 2 s window. At 30 per hit in Level04, six
 			// hits add 180. Other levels never grow the bar.
 			if(task_bar.transform.localScale.x<190)
 			{
 				if(Application.loadedLevelName == "Level04")
 				{
-					if(ishit)
+					if(canCountHit)
 					{
-						ishit = false;
+						canCountHit = false;
 						task_bar.transform.localScale = new Vector3 (task_bar.transform.localScale.x + 30, task_bar.transform.localScale.y, task_bar.transform.localScale.z);
 					}
 				}
 				
 				if(Application.loadedLevelName == "Level07")
 				{
-					if(ishit)
+					if(canCountHit)
 					{
-						ishit = false;
+						canCountHit = false;
 						task_bar.transform.localScale = new Vector3 (task_bar.transform.localScale.x + 23, task_bar.transform.localScale.y, task_bar.transform.localScale.z);
 					}
 				}
@@ -81,12 +81,12 @@ public class CollisionDetection : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Restarts itself every 2 s for the object's lifetime, re-arming ishit.
+	/// Restarts itself every 2 s for the object's lifetime, re-arming canCountHit.
 	/// </summary>
 	IEnumerator wait_for_reset ()
 	{		
 		yield return new WaitForSeconds (2);
-		ishit = true;
+		canCountHit = true;
 		StartCoroutine (wait_for_reset ());
 	}
 }
