@@ -18,7 +18,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object obj) {
-			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
+			GameObject go = obj as GameObject;
 			if (go != null) {
 				go.transform.root.gameObject.kept = true;
 			}
